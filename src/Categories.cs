@@ -1,0 +1,70 @@
+using SdlUtils;
+using SdlUtils.Structs;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace StandalonePOS
+{
+    public class Categories : ISync
+    {
+        /// <summary>
+        /// Returns an empty list when the terminal has no number, the cache has no product types,
+        /// or the terminal has no product type mapping.
+        /// </summary>
+        public static List<Category> LoadAll(int pPOSTerminalID)
+        {
+            try
+            {
+                List<Category> lList = new List<Category>();
+                SdhTerminal pTerminal = SdhTerminals.Load(pPOSTerminalID);
+                if (!String.IsNullOrEmpty(pTerminal.TermNo))
+                {
+                    if (SdlCache.ProductTypes.Count > 0 && pTerminal.ProductTypes != null)
+                    {
+                        // Get Categories for this terminal based on their mapping for product types
+                        foreach (SdhProductType PT in SdlCache.ProductTypes.OrderBy(o => o.Name).ToList())
+                        {
+                            // Inactive product types are skipped, so their mappings never produce
+                            // categories.
+                            if (PT.IsActive)
+                            {
+                                // A category can map to several storage printers, which yields one
+                                // Category per mapping.
+                                List<CategoryStoragePrinter> lTerminalStorage = pTerminal.CategoryStoragePrinterList.Where(P => P.CategoryID == PT.ProductTypeID).ToList();
+                                foreach (CategoryStoragePrinter katPrinter in lTerminalStorage)
+                                {
+                                    Category lCat = new Category();
+                                    lCat.ProductTypeID = PT.ProductTypeID;
+                                    lCat.Name = PT.Name;
+                                    lCat.Description = PT.Description;
+                                    if (katPrinter.StorageAreaID > 0)
+                                    {
+                                        lCat.StorageAreaID = katPrinter.StorageAreaID;
+                                    }
+                                    // Category does not override equality, so this check compares
+                                    // references and never finds the freshly created object;
+                                    // duplicates with the same type and area are kept.
+                                    if (!lList.Contains(lCat))
+                                    {
+                                        lList.Add(lCat);
+                                    }
+                                }
+                            }
+                        }
+
+                    }
+                }
+                return lList;
+            }
+            catch (Exception pEx)
+            {
+                throw new Exception("Could not Load Categories", pEx);
+            }
+        }
+        public bool Sync()
+        {
+            return false;
+        }
+    }
+}

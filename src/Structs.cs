@@ -1,0 +1,9 @@
+namespace StandalonePOS
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Structs
+    {
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SdlUtils;
+
+namespace StandalonePOS
+{
+    public class Terminal
+    {
+        public int PosTerminalID { get; set; }
+        public int VenueID { get; set; }
+        public string TermName { get; set; }
+
+        /// <summary>
+        /// Returns active terminals sorted by name, leaving out those named TERMINAL 1, TERMINAL 2
+        /// or POSADMIN in any letter case.
+        /// </summary>
+        public static List<Terminal> GetPOSTerminals()
+        {
+            try
+            {
+                List<Terminal> lList = new List<Terminal>();
+                if (SdlCache.Terminals.Count > 0)
+                {
+                    // Remove HO Terminal
+                    List<SdhTerminal> lTerms = SdlCache.Terminals.OrderBy(a => a.TermName).ToList();
+                    List<SdhTerminal> lNewTerms = new List<SdhTerminal>();
+                    foreach (SdhTerminal pTerm in lTerms)
+                    {
+                        // A null TermName would throw here and be wrapped by the catch below.
+                        if (pTerm.IsActive && pTerm.TermName.ToUpper() != "TERMINAL 1" && pTerm.TermName.ToUpper() != "TERMINAL 2"
+                            && pTerm.TermName.ToUpper() != "POSADMIN" && !lNewTerms.Contains(pTerm))
+                        {
+                            lNewTerms.Add(pTerm);
+                        }
+                    }
+                    lList = lNewTerms.Select(T => mapToClass(T)).ToList();
+                }
+
+                return lList;
+            }
+            catch (Exception pEx)
+            {
+                // This message mentions the venue even though terminals are being loaded.
+                throw new Exception("Could not Load POS Active venue", pEx);
+            }
+        }
+
+        public bool Sync()
+        {
+            return false;
+        }
+
+        private static Terminal mapToClass(SdhTerminal pTerminal)
+        {
+            return new Terminal()
+            {
+                PosTerminalID = pTerminal.PosTerminalID,
+                VenueID = pTerminal.VenueID,
+                TermName = pTerminal.TermName
+            };
+        }
+    }
+}
