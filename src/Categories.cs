@@ -42,10 +42,7 @@ namespace StandalonePOS
                                     {
                                         lCat.StorageAreaID = katPrinter.StorageAreaID;
                                     }
-                                    // Category does not override equality, so this check compares
-                                    // references and never finds the freshly created object;
-                                    // duplicates with the same type and area are kept.
-                                    if (!lList.Contains(lCat))
+                                    if (!lList.Any(C => C.ProductTypeID == lCat.ProductTypeID && C.StorageAreaID == lCat.StorageAreaID))
                                     {
                                         lList.Add(lCat);
                                     }

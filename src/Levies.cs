@@ -8,14 +8,14 @@ namespace StandalonePOS
     public class Levies : ISync
     {
         /// <summary>
-        /// The list is empty whenever the cache holds no terminals, even if levies exist.
+        /// The list is empty when the cache holds no levies.
         /// </summary>
         public static List<Levy> LoadAll()
         {
             try
             {
                 List<Levy> lList = new List<Levy>();
-                if (SdlCache.Terminals.Count > 0)
+                if (SdlCache.Levies.Count > 0)
                 {
 
                     // Keeps only active levies that are not accommodation-only.

@@ -41,8 +41,7 @@ namespace StandalonePOS
             }
             catch (Exception pEx)
             {
-                // This message mentions the venue even though terminals are being loaded.
-                throw new Exception("Could not Load POS Active venue", pEx);
+                throw new Exception("Could not Load POS Terminals", pEx);
             }
         }
 
