@@ -1,6 +1,7 @@
 // Stand-in for the maker's DatabaseInterface and DatabaseHandlers libraries: the database calls
 // that StandalonePOS makes, over SQLite through Microsoft.Data.Sqlite.
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using Microsoft.Data.Sqlite;
 
@@ -57,6 +58,22 @@ namespace DatabaseHandlers
         public DbDataReader ExecuteReader()
         {
             return Command.ExecuteReader();
+        }
+
+        /// <summary>
+        /// Runs the command and gives one item per row, made by pRow.
+        /// </summary>
+        public List<T> ReadAll<T>(Func<DbDataReader, T> pRow)
+        {
+            List<T> lList = new List<T>();
+            using (DbDataReader lReader = Command.ExecuteReader())
+            {
+                while (lReader.Read())
+                {
+                    lList.Add(pRow(lReader));
+                }
+            }
+            return lList;
         }
 
         public int SQLGetId(DbDataReader pReader, int pColumn)

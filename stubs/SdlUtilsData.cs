@@ -2,7 +2,6 @@
 // reads from the database.
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Linq;
 using DatabaseHandlers;
 using SdlUtils.Enums;
@@ -27,28 +26,20 @@ namespace SdlUtils
         /// </summary>
         public static List<SdlUser> LoadAll(string pWhere)
         {
-            List<SdlUser> lList = new List<SdlUser>();
             using (SqliteDatabase lDB = new SqliteDatabase(DatabaseHandler.ConnectionString))
             {
                 lDB.CreateCommand("SELECT UserID, Firstname, Lastname, LoginPassword, IsSuperUser, IsActive, AuthApps FROM SdlUsers " + pWhere);
-                using (DbDataReader lReader = lDB.ExecuteReader())
+                return lDB.ReadAll(R => new SdlUser()
                 {
-                    while (lReader.Read())
-                    {
-                        lList.Add(new SdlUser()
-                        {
-                            UserID = lDB.SQLGetId(lReader, 0),
-                            Firstname = lDB.SQLGetString(lReader, 1),
-                            Lastname = lDB.SQLGetString(lReader, 2),
-                            LoginPassword = lDB.SQLGetString(lReader, 3),
-                            IsSuperUser = lReader.GetBoolean(4),
-                            IsActive = lReader.GetBoolean(5),
-                            AuthApps = (ShAppTypes)lReader.GetInt32(6)
-                        });
-                    }
-                }
+                    UserID = lDB.SQLGetId(R, 0),
+                    Firstname = lDB.SQLGetString(R, 1),
+                    Lastname = lDB.SQLGetString(R, 2),
+                    LoginPassword = lDB.SQLGetString(R, 3),
+                    IsSuperUser = R.GetBoolean(4),
+                    IsActive = R.GetBoolean(5),
+                    AuthApps = (ShAppTypes)R.GetInt32(6)
+                });
             }
-            return lList;
         }
     }
 
@@ -59,19 +50,11 @@ namespace SdlUtils
 
         public static List<SdlPaymentDevices> LoadAll()
         {
-            List<SdlPaymentDevices> lList = new List<SdlPaymentDevices>();
             using (SqliteDatabase lDB = new SqliteDatabase(DatabaseHandler.ConnectionString))
             {
                 lDB.CreateCommand("SELECT PaymentDeviceID, Name FROM SdlPaymentDevices");
-                using (DbDataReader lReader = lDB.ExecuteReader())
-                {
-                    while (lReader.Read())
-                    {
-                        lList.Add(new SdlPaymentDevices() { PaymentDeviceID = lDB.SQLGetId(lReader, 0), Name = lDB.SQLGetString(lReader, 1) });
-                    }
-                }
+                return lDB.ReadAll(R => new SdlPaymentDevices() { PaymentDeviceID = lDB.SQLGetId(R, 0), Name = lDB.SQLGetString(R, 1) });
             }
-            return lList;
         }
     }
 
@@ -97,7 +80,6 @@ namespace SdlUtils
         /// </summary>
         public static List<SdhPosTab> LoadPosTabs(bool pShowClosed, bool pFlag, DateTime pFrom, DateTime pTo, int pUserID)
         {
-            List<SdhPosTab> lList = new List<SdhPosTab>();
             using (SqliteDatabase lDB = new SqliteDatabase(DatabaseHandler.ConnectionString))
             {
                 lDB.CreateCommand("SELECT T.PosTabID, T.Closed, T.Covers, T.Name, T.UserID, T.TableTypeID, T.Total, T.DateCreated, T.Closed_Date, T.Closed_UserID,"
@@ -108,30 +90,23 @@ namespace SdlUtils
                 lDB.Command.Parameters.AddWithValue("@From", pFrom);
                 lDB.Command.Parameters.AddWithValue("@To", pTo);
                 lDB.Command.Parameters.AddWithValue("@ShowClosed", pShowClosed);
-                using (DbDataReader lReader = lDB.ExecuteReader())
+                return lDB.ReadAll(R => new SdhPosTab()
                 {
-                    while (lReader.Read())
-                    {
-                        lList.Add(new SdhPosTab()
-                        {
-                            PosTabID = lDB.SQLGetId(lReader, 0),
-                            Closed = lReader.GetBoolean(1),
-                            Covers = lReader.GetInt32(2),
-                            Name = lDB.SQLGetString(lReader, 3),
-                            UserID = lDB.SQLGetId(lReader, 4),
-                            TableTypeID = lDB.SQLGetId(lReader, 5),
-                            Total = lReader.GetDecimal(6),
-                            DateCreated = lReader.GetDateTime(7),
-                            Closed_Date = lReader.IsDBNull(8) ? DateTime.MinValue : lReader.GetDateTime(8),
-                            Closed_UserID = lDB.SQLGetId(lReader, 9),
-                            UserDisplayName = lDB.SQLGetString(lReader, 10),
-                            ClosedUserDisplayName = lDB.SQLGetString(lReader, 11),
-                            Rooms = (lDB.SQLGetString(lReader, 12) ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(R => int.Parse(R)).ToList()
-                        });
-                    }
-                }
+                    PosTabID = lDB.SQLGetId(R, 0),
+                    Closed = R.GetBoolean(1),
+                    Covers = R.GetInt32(2),
+                    Name = lDB.SQLGetString(R, 3),
+                    UserID = lDB.SQLGetId(R, 4),
+                    TableTypeID = lDB.SQLGetId(R, 5),
+                    Total = R.GetDecimal(6),
+                    DateCreated = R.GetDateTime(7),
+                    Closed_Date = R.IsDBNull(8) ? DateTime.MinValue : R.GetDateTime(8),
+                    Closed_UserID = lDB.SQLGetId(R, 9),
+                    UserDisplayName = lDB.SQLGetString(R, 10),
+                    ClosedUserDisplayName = lDB.SQLGetString(R, 11),
+                    Rooms = (lDB.SQLGetString(R, 12) ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(lRoom => int.Parse(lRoom)).ToList()
+                });
             }
-            return lList;
         }
     }
 }
