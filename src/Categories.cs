@@ -17,10 +17,10 @@ namespace StandalonePOS
             try
             {
                 List<Category> lList = new List<Category>();
-                SdhTerminal pTerminal = SdhTerminals.Load(pPOSTerminalID);
-                if (!String.IsNullOrEmpty(pTerminal.TermNo))
+                SdhTerminal lTerminal = SdhTerminals.Load(pPOSTerminalID);
+                if (!String.IsNullOrEmpty(lTerminal.TermNo))
                 {
-                    if (SdlCache.ProductTypes.Count > 0 && pTerminal.ProductTypes != null)
+                    if (SdlCache.ProductTypes.Count > 0 && lTerminal.ProductTypes != null)
                     {
                         // Get Categories for this terminal based on their mapping for product types
                         foreach (SdhProductType PT in SdlCache.ProductTypes.OrderBy(o => o.Name).ToList())
@@ -31,16 +31,16 @@ namespace StandalonePOS
                             {
                                 // A category can map to several storage printers, which yields one
                                 // Category per mapping.
-                                List<CategoryStoragePrinter> lTerminalStorage = pTerminal.CategoryStoragePrinterList.Where(P => P.CategoryID == PT.ProductTypeID).ToList();
-                                foreach (CategoryStoragePrinter katPrinter in lTerminalStorage)
+                                List<CategoryStoragePrinter> lTerminalStorage = lTerminal.CategoryStoragePrinterList.Where(P => P.CategoryID == PT.ProductTypeID).ToList();
+                                foreach (CategoryStoragePrinter lPrinter in lTerminalStorage)
                                 {
                                     Category lCat = new Category();
                                     lCat.ProductTypeID = PT.ProductTypeID;
                                     lCat.Name = PT.Name;
                                     lCat.Description = PT.Description;
-                                    if (katPrinter.StorageAreaID > 0)
+                                    if (lPrinter.StorageAreaID > 0)
                                     {
-                                        lCat.StorageAreaID = katPrinter.StorageAreaID;
+                                        lCat.StorageAreaID = lPrinter.StorageAreaID;
                                     }
                                     if (!lList.Any(C => C.ProductTypeID == lCat.ProductTypeID && C.StorageAreaID == lCat.StorageAreaID))
                                     {

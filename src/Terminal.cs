@@ -25,13 +25,13 @@ namespace StandalonePOS
                     // Remove HO Terminal
                     List<SdhTerminal> lTerms = SdlCache.Terminals.OrderBy(a => a.TermName).ToList();
                     List<SdhTerminal> lNewTerms = new List<SdhTerminal>();
-                    foreach (SdhTerminal pTerm in lTerms)
+                    foreach (SdhTerminal lTerm in lTerms)
                     {
                         // A null TermName would throw here and be wrapped by the catch below.
-                        if (pTerm.IsActive && pTerm.TermName.ToUpper() != "TERMINAL 1" && pTerm.TermName.ToUpper() != "TERMINAL 2"
-                            && pTerm.TermName.ToUpper() != "POSADMIN" && !lNewTerms.Contains(pTerm))
+                        if (lTerm.IsActive && lTerm.TermName.ToUpper() != "TERMINAL 1" && lTerm.TermName.ToUpper() != "TERMINAL 2"
+                            && lTerm.TermName.ToUpper() != "POSADMIN" && !lNewTerms.Contains(lTerm))
                         {
-                            lNewTerms.Add(pTerm);
+                            lNewTerms.Add(lTerm);
                         }
                     }
                     lList = lNewTerms.Select(T => mapToClass(T)).ToList();
