@@ -22,7 +22,7 @@ namespace StandalonePOS
                     lList = SdlCache.Products
                                     .OrderBy(a => a.Name).ToList()
                                     .Where(P => P.IsActive).ToList()
-                                    .Select(U => mapToClass(U)).ToList();
+                                    .Select(P => mapToClass(P)).ToList();
                 }
 
                 return lList;

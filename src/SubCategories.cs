@@ -22,8 +22,8 @@ namespace StandalonePOS
                     // the result stays sorted.
                     lList = SdlCache.SubCategories
                                     .OrderBy(a => a.Name).ToList()
-                                    .Where(U => U.IsActive).ToList()
-                                    .Select(U => mapToClass(U)).ToList();
+                                    .Where(S => S.IsActive).ToList()
+                                    .Select(S => mapToClass(S)).ToList();
                 }
 
                 return lList;
