@@ -23,7 +23,7 @@ namespace StandalonePOS
                     if (SdlCache.ProductTypes.Count > 0 && lTerminal.ProductTypes != null)
                     {
                         // Get Categories for this terminal based on their mapping for product types
-                        foreach (SdhProductType PT in SdlCache.ProductTypes.OrderBy(o => o.Name).ToList())
+                        foreach (SdhProductType PT in SdlCache.ProductTypes.OrderBy(o => o.Name))
                         {
                             // Inactive product types are skipped, so their mappings never produce
                             // categories.

@@ -19,7 +19,7 @@ namespace StandalonePOS
                 {
 
                     // Keeps only active levies that are not accommodation-only.
-                    lList = SdlCache.Levies.Where(L => L.mIsActive && !L.mAccomOnly).ToList().Select(L => mapToClass(L)).ToList();
+                    lList = SdlCache.Levies.Where(L => L.mIsActive && !L.mAccomOnly).Select(L => mapToClass(L)).ToList();
                 }
 
                 return lList;

@@ -20,8 +20,8 @@ namespace StandalonePOS
                     // Sorting happens before filtering; Where keeps the order, so the result stays
                     // alphabetical.
                     lList = SdlCache.Products
-                                    .OrderBy(a => a.Name).ToList()
-                                    .Where(P => P.IsActive).ToList()
+                                    .OrderBy(a => a.Name)
+                                    .Where(P => P.IsActive)
                                     .Select(P => mapToClass(P)).ToList();
                 }
 

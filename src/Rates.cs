@@ -20,7 +20,7 @@ namespace StandalonePOS
                 List<int> lRateNameIDs = SdhRateNames.GetRateNameIDs(-1, -1, RateConsts.RateAll, false, false, ShAppTypes.Pos);
                 if (lRateNameIDs != null)
                 {
-                    lList = SdlCache.RateNames.Where(R => lRateNameIDs.Contains(R.RateNameID) && R.RateNameID != 1).ToList().Select(R => mapToClass(R)).ToList();
+                    lList = SdlCache.RateNames.Where(R => lRateNameIDs.Contains(R.RateNameID) && R.RateNameID != 1).Select(R => mapToClass(R)).ToList();
                 }
                 // If no rates then use default rate
                 if (lList.Count <= 0)

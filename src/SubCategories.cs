@@ -21,8 +21,8 @@ namespace StandalonePOS
                     // The name sort runs before the active filter; the filter keeps that order, so
                     // the result stays sorted.
                     lList = SdlCache.SubCategories
-                                    .OrderBy(a => a.Name).ToList()
-                                    .Where(S => S.IsActive).ToList()
+                                    .OrderBy(a => a.Name)
+                                    .Where(S => S.IsActive)
                                     .Select(S => mapToClass(S)).ToList();
                 }
 
