@@ -1,7 +1,7 @@
 namespace StandalonePOS
 {
     /// <summary>
-    /// Every implementation shown returns false from Sync.
+    /// Every implementation in this library returns false from Sync.
     /// </summary>
     public interface ISync
     {
